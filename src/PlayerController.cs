@@ -543,4 +543,36 @@ public class PlayerController : Photon.MonoBehaviour
 			PreferencesController.log("[PLAYER] Returning to position FORCED");
 		}
 	}
+	
+	/*
+	 *  Network messages
+	 */
+	
+	[RPC]
+	void doShootAction(float power)
+	{
+		shootPower = power;
+		playerAction = PlayerAction.PLAYER_SHOOTING;
+	}
+	
+	[RPC]
+	void doPassAction(string candidateName, Quaternion arrowRotation)
+	{
+		passCandidatePlayer = GameObject.Find(candidateName);
+		playerPassArrow.rotation = arrowRotation;
+		playerAction = PlayerAction.PLAYER_PASSING;
+		playerAnimation.CrossFade(ANIMATION_PASS);
+	}
+	
+	[RPC]
+	void setPlayerDribbling(bool value)
+	{
+		dribbling = value;
+	}
+	
+	[RPC]
+	void setNewPlayerStatusOverNetwork(string newStatus)
+	{
+		status = (PlayerStatus)System.Enum.Parse(typeof(PlayerStatus), newStatus);
+	}
 }

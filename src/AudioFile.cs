@@ -1,0 +1,4 @@
+public enum AudioFile
+{
+	AUDIO_PEOPLE_CHEERS
+}

@@ -1,0 +1,5 @@
+public enum GoalKeeperStatus
+{
+	GOALKEEPER_DEFENDING,
+	GOALKEEPER_CATCHINGBALL
+}

@@ -1,0 +1,5 @@
+public enum MatchMetaData
+{
+	MATCH_PROPERTIES,
+	MATCH_COMMAND
+}

@@ -1,0 +1,4 @@
+public enum MatchStatus
+{
+	MATCH_PLAYING
+}

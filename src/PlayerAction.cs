@@ -1,0 +1,7 @@
+public enum PlayerAction
+{
+	PLAYER_IDLE,
+	PLAYER_RUNNING,
+	PLAYER_SHOOTING,
+	PLAYER_PASSING
+}

@@ -1,0 +1,6 @@
+public enum PlayerType
+{
+	TYPE_CONTROLLED,
+	TYPE_REMOTE_CONTROLLED,
+	TYPE_BOT
+}
