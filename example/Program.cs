@@ -17,7 +17,7 @@ public static class Program {
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			int frames;
 			float horizontal, vertical;
-			if (words.Length < 3 || !int.TryParse(words[0], out frames) || frames < 0
+			if (words.Length < 3 || !int.TryParse(words[0], out frames)
 				|| !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out horizontal)
 				|| !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out vertical)) {
 				Console.WriteLine("skipped, not <frames> <horizontal> <vertical> [button ...]: " + line);

@@ -66,7 +66,7 @@ public class PlayerTests {
 	}
 
 	[Fact]
-	public void playerGoesBackToItsInitialPositionAfterTheWait () {
+	public void playerGoesBackToItsInitialPosition () {
 		PlayerController player = Match.start();
 		Match.hold(30, 1, 0);
 		player.goToInitialPosition(0.5f);
@@ -76,12 +76,9 @@ public class PlayerTests {
 		Assert.Equal(PlayerStatus.STATUS_READY_TO_KICKOFF, player.status);
 		Assert.Equal(0, player.transform.position.magnitude, 3);
 		Assert.Equal(0, Quaternion.Angle(player.transform.rotation, player.initialPosition.rotation), 0);
-	}
 
-	[Fact]
-	public void onReturningDelaySnapsAPlayerStillOnTheWay () {
-		PlayerController player = Match.start();
-		Match.hold(30, 1, 0);
+		// onReturningDelay snaps a player still on the way
+		player.transform.position = new Vector3(100, 0, 0);
 		player.goToInitialPosition(0);
 		Match.hold(5, 0, 0);
 		Assert.Equal(PlayerStatus.STATUS_GOING_TO_INITIAL_POSITION, player.status);
