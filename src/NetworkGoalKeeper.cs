@@ -14,7 +14,7 @@ public class NetworkGoalKeeper : Photon.MonoBehaviour
 		// Only the master client drives the keeper; others just follow the synced state.
 		if (!PhotonNetwork.isMasterClient) {
 			//Disable Controller if not masterclient
-			(GetComponent<GoalKeeperController> () as GoalKeeperController).enabled = false;
+			GetComponent<GoalKeeperController> ().enabled = false;
 			return;
 		}
 	}
