@@ -166,11 +166,7 @@ public class PlayerController : Photon.MonoBehaviour
 				// Target direction
 				float playerToInitial = (initialPosition.position - transform.position).magnitude;
 				
-				transform.LookAt(new Vector3(
-					initialPosition.position.x,
-					initialPosition.position.y,
-					initialPosition.position.z)
-				                 );
+				transform.LookAt(initialPosition.position);
 				
 				// Move
 				characterController.Move(transform.forward * PLAYER_RUNNING_SPEED * Time.deltaTime);
