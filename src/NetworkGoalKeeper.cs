@@ -3,8 +3,8 @@ using UnityEngine;
 public class NetworkGoalKeeper : Photon.MonoBehaviour
 {
 	private string goalkeeperAnimation = "reposo";
-	private Vector3 originalGoalKeeperPosition = Vector3.zero; 
-	private Quaternion originalGoalKeeperRotation = Quaternion.identity;
+	private Vector3 receivedGoalKeeperPosition = Vector3.zero; 
+	private Quaternion receivedGoalKeeperRotation = Quaternion.identity;
 
 	public GoalKeeperStatus status = GoalKeeperStatus.GOALKEEPER_DEFENDING;
 
@@ -70,8 +70,8 @@ public class NetworkGoalKeeper : Photon.MonoBehaviour
 		// closes per frame at 60 fps.
 		if (!photonView.isMine) {
 			//Update remote player
-			transform.position = Vector3.Lerp (transform.position, originalGoalKeeperPosition, Time.deltaTime * 5);
-			transform.rotation = Quaternion.Lerp (transform.rotation, originalGoalKeeperRotation, Time.deltaTime * 5);
+			transform.position = Vector3.Lerp (transform.position, receivedGoalKeeperPosition, Time.deltaTime * 5);
+			transform.rotation = Quaternion.Lerp (transform.rotation, receivedGoalKeeperRotation, Time.deltaTime * 5);
 		}
 		
 		
@@ -93,8 +93,8 @@ public class NetworkGoalKeeper : Photon.MonoBehaviour
 			// update.
 			if (!GetComponent<Animation> ().IsPlaying (anim)) 
 				GetComponent<Animation> ().CrossFade (anim);
-			originalGoalKeeperPosition = (Vector3)stream.ReceiveNext ();
-			originalGoalKeeperRotation = (Quaternion)stream.ReceiveNext ();
+			receivedGoalKeeperPosition = (Vector3)stream.ReceiveNext ();
+			receivedGoalKeeperRotation = (Quaternion)stream.ReceiveNext ();
 		}
 	}
 }
